@@ -1,0 +1,10 @@
+using System.Data.SqlClient;
+using SubSonic;
+
+namespace WordPressDB{
+public partial class SPs{
+   
+
+
+}
+}
