@@ -17,7 +17,6 @@ namespace TDXStockDB
 	/// <summary>
 	/// Strongly-typed collection for the Stockname class.
 	/// </summary>
-	[Serializable]
 	public partial class StocknameCollection : ActiveList<Stockname, StocknameCollection>
 	{
 	}

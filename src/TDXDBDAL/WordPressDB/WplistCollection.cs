@@ -1,0 +1,53 @@
+using System;
+using System.Data;
+using System.Reflection;
+using SubSonic;
+using SubSonic.Utilities;
+namespace WordPressDB {
+/*
+    WARNING - GENERATED CODE
+
+    This code is generated on a recurring basis!
+    Modifying this file may cause unexpected behavior in your application and WILL
+    be overwritten by the MyGeneration generator process
+*/
+
+	[Serializable]
+	public partial class WplistCollection : ActiveList<Wplist, WplistCollection> {	   
+		public WplistCollection() {}
+        /// <summary>
+        /// Filters an existing collection based on the set criteria. This is an in-memory filter
+        /// </summary>
+        /// <returns>WplistCollection</returns>
+		public WplistCollection Filter()
+        {
+            for (int i = this.Count - 1; i > -1; i--)
+            {
+                Wplist o = this[i];
+                foreach (SubSonic.Where w in this.wheres)
+                {
+                    bool remove = false;
+                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
+                    if (pi.CanRead)
+                    {
+                        object val = pi.GetValue(o, null);
+                        switch (w.Comparison)
+                        {
+                            case SubSonic.Comparison.Equals:
+                                if (!val.Equals(w.ParameterValue))
+                                {
+                                    remove = true;
+                                }
+                                break;
+                        }
+                    }
+                    if (remove)
+                    {
+                        this.Remove(o);
+                        break;
+                    }
+                }
+            }
+            return this;
+        }	}
+}
