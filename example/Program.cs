@@ -19,7 +19,8 @@ class Program
 		Stockname stock = new Stockname("codee", "600036");
 		Console.WriteLine("Stockname 600036: id " + stock.Id + ", " + stock.Namee);
 		Stockname.Update(stock.Id, stock.Codee, "CMB", "China Merchants Bank");
-		Console.WriteLine("After Update: " + new Stockname(stock.Id).Namee + ", " + new Stockname(stock.Id).F10);
+		Stockname updated = new Stockname(stock.Id);
+		Console.WriteLine("After Update: " + updated.Namee + ", " + updated.F10);
 		StocknameCollection stocks = new StocknameCollection().Load();
 		Console.WriteLine(stocks.Count + " stocks, of which named PFYH: " + stocks.Where("Namee", "PFYH").Filter().Count);
 
