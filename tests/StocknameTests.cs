@@ -56,6 +56,7 @@ public class StocknameTests
 		Assert.Equal(3, stocks.Count);
 		stocks.Where("Namee", "ZSYH").Filter();
 		Assert.Equal(new[] { "600036", "600016" }, stocks.ConvertAll(s => s.Codee));
+		Assert.Equal("600000", Assert.Single(new StocknameCollection().Load().Where("f10", "bank").Filter()).Codee);
 	}
 
 	[Fact]

@@ -23,6 +23,7 @@ public class WordPressTests
 		Assert.Empty(notes.FetchByID(9L));
 		Assert.Equal("first", notes.FetchByQuery(new Query(Note.Schema).AddWhere("parent", 0L)).Single().Name);
 		Assert.Equal("second", notes.FetchAll().Where("Name", "second").Filter().Single().Name);
+		Assert.Equal("first", notes.FetchAll().Where("txt", "text").Filter().Single().Name);
 
 		notes.Update("renamed", 1, 2, null, "p", "news", "text", 8);
 		Note first = notes.FetchByID(1L).Single();
@@ -50,6 +51,7 @@ public class WordPressTests
 		sites.Update(1, "blog2", null, "http://localhost/blog2");
 		Wplist first = sites.FetchByID(1L).Single();
 		Assert.Equal(new object[] { "blog2", null }, new object[] { first.Namee, first.Pwd });
+		Assert.Equal("wiki", sites.FetchAll().Where("pwd", "secret").Filter().Single().Namee);
 		Assert.Equal("wiki", sites.FetchByID(2L).Single().Namee);
 
 		Assert.True(sites.Delete(1L));

@@ -27,14 +27,14 @@ namespace TDXStockDB {
                 foreach (SubSonic.Where w in this.wheres)
                 {
                     bool remove = false;
-                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName);
+                    System.Reflection.PropertyInfo pi = o.GetType().GetProperty(w.ColumnName, BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
                     if (pi.CanRead)
                     {
                         object val = pi.GetValue(o, null);
                         switch (w.Comparison)
                         {
                             case SubSonic.Comparison.Equals:
-                                if (!val.Equals(w.ParameterValue))
+                                if (!object.Equals(val, w.ParameterValue))
                                 {
                                     remove = true;
                                 }
